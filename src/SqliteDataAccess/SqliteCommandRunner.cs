@@ -1,0 +1,273 @@
+using ZENLARIX.Common;
+using System.Data;
+using System.Data.Common;
+using System.Data.SQLite;
+using System.Runtime.CompilerServices;
+
+namespace SqliteDataAccess
+{
+	internal partial class SqliteCommandRunner
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int ExecuteUpdateWithText(string email)
+		{
+			int result = 0;
+			// An address that already has rows returns 0 without writing, so 0 means either
+			// already recorded or nothing affected.
+			if (CheckQueryResult(email))
+			{
+				return result;
+			}
+			// The lookup and this write are separate statements with no transaction shown around
+			// them.
+			string text = StringTable.MessageStrings.pEETUTFidb(0x24);
+			SQLiteParameter[] commandParameters = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
+			};
+			commandParameters[0].Value = email;
+			result = SQLiteHelper.ExecuteNonQuery(text, commandParameters);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static bool QueryHasRows(object email)
+		{
+			bool result = false;
+			string text = StringTable.MessageStrings.pEETUTFidb(0xD2);
+			SQLiteParameter[] commandParameters = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
+			};
+			commandParameters[0].Value = email;
+			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, commandParameters);
+			// The first row already decides the result, but the loop still drains every row before
+			// the reader is closed.
+			while (sQLiteDataReader.Read())
+			{
+				result = true;
+			}
+			sQLiteDataReader.Close();
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int SaveThreeParameters(string md5str, char gender, string uname)
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x142);
+			SQLiteParameter[] array = new SQLiteParameter[3];
+			array[0] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222));
+			// This uses the same parameter name as the email lookups, here bound to md5str.
+			array[1] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8));
+			array[2] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x242));
+			// The char is bound as a one-character string. ExecuteWithCharParameter binds its flag
+			// the same way, under the same parameter name.
+			array[0].Value = gender.ToString();
+			array[1].Value = md5str;
+			array[2].Value = uname;
+			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int ExecuteCommandCount()
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x264);
+			int num = SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
+			return num;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string GetFirstString()
+		{
+			string result = string.Empty;
+			string text = StringTable.MessageStrings.pEETUTFidb(0x2E6);
+			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			// Every row is read, and the last row's trimmed value wins.
+			while (sQLiteDataReader.Read())
+			{
+				result = sQLiteDataReader.GetString(0).Trim();
+			}
+			sQLiteDataReader.Close();
+			// Runs after the reader is closed, and runs even when no row was read, in which case
+			// it receives the empty string.
+			SqliteCommandRunner.ExecuteValueUpdate(result);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int ExecuteWithValueParameter(object value)
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x388);
+			SQLiteParameter[] array = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
+			};
+			array[0].Value = value;
+			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int ExecuteStatement()
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x414);
+			int num = SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
+			return num;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int ReadFirstInt()
+		{
+			int result = 0;
+			string text = StringTable.MessageStrings.pEETUTFidb(0x48A);
+			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			// If there are no rows, the result stays 0. With several rows, the last one's first
+			// column is returned.
+			while (sQLiteDataReader.Read())
+			{
+				result = SqliteCommandRunner.GetIntValue(sQLiteDataReader, 0);
+			}
+			sQLiteDataReader.Close();
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static string[] ReadStringPair(object username)
+		{
+			// Both slots start empty, so a missing row gives two empty strings, never nulls.
+			string[] array = new string[2];
+			array[0] = string.Empty;
+			array[1] = string.Empty;
+			string text = StringTable.MessageStrings.pEETUTFidb(0x4FE);
+			SQLiteParameter[] array2 = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
+			};
+			array2[0].Value = username;
+			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, array2);
+			// With several rows, the last row fills both slots.
+			while (sQLiteDataReader.Read())
+			{
+				array[0] = sQLiteDataReader.GetString(0).Trim();
+				array[1] = sQLiteDataReader.GetString(1).Trim();
+			}
+			sQLiteDataReader.Close();
+			return array;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static int[] ReadIntPair()
+		{
+			// A new int array holds zeros, so no row yields {0, 0}.
+			int[] array = new int[2];
+			string text = StringTable.MessageStrings.pEETUTFidb(0x5A2);
+			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			while (sQLiteDataReader.Read())
+			{
+				array[0] = GetIntValue(sQLiteDataReader, 0);
+				array[1] = GetIntValue(sQLiteDataReader, 1);
+			}
+			sQLiteDataReader.Close();
+			return array;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int ExecuteWithIntParameters(int jfclid, int daohang)
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x60C);
+			SQLiteParameter[] array = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x6A8)),
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x6C6))
+			};
+			array[0].Value = jfclid;
+			array[1].Value = daohang;
+			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DataSet LoadDataSetByCode(char tp)
+		{
+			string text = string.Empty;
+			// Only '1', '2' and '3' pick a query. Any other code leaves the text empty and still
+			// calls ExecuteDataSet.
+			if (tp == '1')
+			{
+				text = StringTable.MessageStrings.pEETUTFidb(0x6E0);
+			}
+			else if (tp == '2')
+			{
+				text = StringTable.MessageStrings.pEETUTFidb(0x756);
+			}
+			else if (tp == '3')
+			{
+				text = StringTable.MessageStrings.pEETUTFidb(0x7CC);
+			}
+			DataSet result = SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public int ExecuteWithCharParameter(char jfflag)
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x86C);
+			SQLiteParameter[] array = new SQLiteParameter[]
+			{
+				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222))
+			};
+			array[0].Value = jfflag.ToString();
+			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			return result;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DataSet LoadDataSet()
+		{
+			string text = StringTable.MessageStrings.pEETUTFidb(0x8E2);
+			DataSet dataSet = SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
+			return dataSet;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SqliteCommandRunner()
+		{
+			// This static bootstrap runs on every construction, before the instance call below.
+			SqliteCommandRunner.InitializeDependencies();
+			h0psc7vJGxtsAQ5l5j(this);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool CheckQueryResult(object assemblyRef)
+		{
+			// True when the lookup returns at least one row.
+			return SqliteCommandRunner.QueryHasRows(assemblyRef);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void SetParameterValue(object declaredMethod, object instance)
+		{
+			((DbParameter)declaredMethod).Value = instance;
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool ReadNextRow(object mod)
+		{
+			return ((DbDataReader)mod).Read();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void CloseReader(object typeRef)
+		{
+			((DbDataReader)typeRef).Close();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object GetStringValue(object obj, int index)
+		{
+			return ((DbDataReader)obj).GetString(index);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object TrimString(object obj)
+		{
+			return ((string)obj).Trim();
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int ExecuteValueUpdate(object value)
+		{
+			return SqliteCommandRunner.ExecuteWithValueParameter(value);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int GetIntValue(object obj, int index)
+		{
+			return ((DbDataReader)obj).GetInt32(index);
+		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void InitializeDependencies()
+		{
+			AppBootstrapper.BootstrapStarter.MPUMs8xzJWVNw();
+		}
+	}
+}
