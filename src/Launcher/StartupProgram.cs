@@ -2,10 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using ZENLARIX;
-using ZENLARIX.Account;
-using ZENLARIX.DB;
-using ZENLARIX.Scheduler;
-using ZENLARIX.Verify;
 
 namespace Launcher
 {

@@ -269,5 +269,10 @@ namespace SqliteDataAccess
 		{
 			AppBootstrapper.BootstrapStarter.MPUMs8xzJWVNw();
 		}
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void h0psc7vJGxtsAQ5l5j(object instance)
+		{
+			// Stands for the protection's call of the constructor, which C# already makes.
+		}
 	}
 }
