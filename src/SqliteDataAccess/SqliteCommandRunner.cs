@@ -80,11 +80,17 @@ namespace SqliteDataAccess
 			string text = StringTable.MessageStrings.pEETUTFidb(0x2E6);
 			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
 			// Every row is read, and the last row's trimmed value wins.
-			while (sQLiteDataReader.Read())
+			try
 			{
-				result = sQLiteDataReader.GetString(0).Trim();
+				while (sQLiteDataReader.Read())
+				{
+					result = sQLiteDataReader.GetString(0).Trim();
+				}
 			}
-			sQLiteDataReader.Close();
+			finally
+			{
+				sQLiteDataReader.Close();
+			}
 			// Runs after the reader is closed, and runs even when no row was read, in which case
 			// it receives the empty string.
 			SqliteCommandRunner.ExecuteValueUpdate(result);
@@ -117,11 +123,17 @@ namespace SqliteDataAccess
 			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
 			// If there are no rows, the result stays 0. With several rows, the last one's first
 			// column is returned.
-			while (sQLiteDataReader.Read())
+			try
 			{
-				result = SqliteCommandRunner.GetIntValue(sQLiteDataReader, 0);
+				while (sQLiteDataReader.Read())
+				{
+					result = SqliteCommandRunner.GetIntValue(sQLiteDataReader, 0);
+				}
 			}
-			sQLiteDataReader.Close();
+			finally
+			{
+				sQLiteDataReader.Close();
+			}
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -139,12 +151,18 @@ namespace SqliteDataAccess
 			array2[0].Value = username;
 			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, array2);
 			// With several rows, the last row fills both slots.
-			while (sQLiteDataReader.Read())
+			try
 			{
-				array[0] = sQLiteDataReader.GetString(0).Trim();
-				array[1] = sQLiteDataReader.GetString(1).Trim();
+				while (sQLiteDataReader.Read())
+				{
+					array[0] = sQLiteDataReader.GetString(0).Trim();
+					array[1] = sQLiteDataReader.GetString(1).Trim();
+				}
 			}
-			sQLiteDataReader.Close();
+			finally
+			{
+				sQLiteDataReader.Close();
+			}
 			return array;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -154,12 +172,18 @@ namespace SqliteDataAccess
 			int[] array = new int[2];
 			string text = StringTable.MessageStrings.pEETUTFidb(0x5A2);
 			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
-			while (sQLiteDataReader.Read())
+			try
 			{
-				array[0] = GetIntValue(sQLiteDataReader, 0);
-				array[1] = GetIntValue(sQLiteDataReader, 1);
+				while (sQLiteDataReader.Read())
+				{
+					array[0] = GetIntValue(sQLiteDataReader, 0);
+					array[1] = GetIntValue(sQLiteDataReader, 1);
+				}
 			}
-			sQLiteDataReader.Close();
+			finally
+			{
+				sQLiteDataReader.Close();
+			}
 			return array;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
