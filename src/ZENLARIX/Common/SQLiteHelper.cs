@@ -28,13 +28,21 @@ namespace ZENLARIX.Common
         }
 
         /// <summary>
-        /// Runs the query and returns its reader; closing the reader closes its connection.
+        /// Runs the query and returns its reader; closing the reader closes its connection, as does a query that fails.
         /// </summary>
         public static SQLiteDataReader ExecuteDataReader(string sql, SQLiteParameter[] parameters)
         {
             SQLiteConnection connection = new SQLiteConnection(ConnectionString);
-            SQLiteCommand command = CreateCommand(connection, sql, parameters);
-            return command.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                SQLiteCommand command = CreateCommand(connection, sql, parameters);
+                return command.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
+            }
         }
 
         /// <summary>
