@@ -248,35 +248,35 @@ namespace SqliteDataAccess
 			h0psc7vJGxtsAQ5l5j(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool CheckQueryResult(object assemblyRef)
+		internal static bool CheckQueryResult(object email)
 		{
 			// True when the lookup returns at least one row.
-			return SqliteCommandRunner.QueryHasRows(assemblyRef);
+			return SqliteCommandRunner.QueryHasRows(email);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetParameterValue(object declaredMethod, object instance)
+		internal static void SetParameterValue(object parameter, object value)
 		{
-			((DbParameter)declaredMethod).Value = instance;
+			((DbParameter)parameter).Value = value;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool ReadNextRow(object mod)
+		internal static bool ReadNextRow(object reader)
 		{
-			return ((DbDataReader)mod).Read();
+			return ((DbDataReader)reader).Read();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CloseReader(object typeRef)
+		internal static void CloseReader(object reader)
 		{
-			((DbDataReader)typeRef).Close();
+			((DbDataReader)reader).Close();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetStringValue(object obj, int index)
+		internal static object GetStringValue(object reader, int index)
 		{
-			return ((DbDataReader)obj).GetString(index);
+			return ((DbDataReader)reader).GetString(index);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object TrimString(object obj)
+		internal static object TrimString(object text)
 		{
-			return ((string)obj).Trim();
+			return ((string)text).Trim();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int ExecuteValueUpdate(object value)
@@ -284,9 +284,9 @@ namespace SqliteDataAccess
 			return SqliteCommandRunner.ExecuteWithValueParameter(value);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetIntValue(object obj, int index)
+		internal static int GetIntValue(object reader, int index)
 		{
-			return ((DbDataReader)obj).GetInt32(index);
+			return ((DbDataReader)reader).GetInt32(index);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeDependencies()
