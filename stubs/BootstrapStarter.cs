@@ -10,7 +10,7 @@ namespace AppBootstrapper
         /// <summary>
         /// Called first by StartupProgram.Main and SqliteCommandRunner.InitializeDependencies.
         /// </summary>
-        public static void MPUMs8xzJWVNw()
+        public static void Start()
         {
         }
     }

@@ -15,7 +15,7 @@ namespace Launcher
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            AppBootstrapper.BootstrapStarter.MPUMs8xzJWVNw();
+            AppBootstrapper.BootstrapStarter.Start();
 
             # region "允许一个应用"
 

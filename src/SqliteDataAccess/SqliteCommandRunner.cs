@@ -245,7 +245,7 @@ namespace SqliteDataAccess
 		{
 			// This static bootstrap runs on every construction, before the instance call below.
 			SqliteCommandRunner.InitializeDependencies();
-			h0psc7vJGxtsAQ5l5j(this);
+			CallBaseConstructor(this);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CheckQueryResult(object email)
@@ -291,12 +291,12 @@ namespace SqliteDataAccess
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeDependencies()
 		{
-			AppBootstrapper.BootstrapStarter.MPUMs8xzJWVNw();
+			AppBootstrapper.BootstrapStarter.Start();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void h0psc7vJGxtsAQ5l5j(object instance)
+		internal static void CallBaseConstructor(object instance)
 		{
-			// Stands for the protection's call of the constructor, which C# already makes.
+			// Stands for the protection's call of the base constructor, which C# already makes.
 		}
 	}
 }
