@@ -39,31 +39,31 @@ namespace SqliteDataAccess
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
 			};
 			commandParameters[0].Value = email;
-			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, commandParameters);
+			SQLiteDataReader reader = SQLiteHelper.ExecuteDataReader(text, commandParameters);
 			// The first row already decides the result, but the loop still drains every row before
 			// the reader is closed.
-			while (sQLiteDataReader.Read())
+			while (reader.Read())
 			{
 				result = true;
 			}
-			sQLiteDataReader.Close();
+			reader.Close();
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int SaveThreeParameters(string md5str, char gender, string uname)
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x142);
-			SQLiteParameter[] array = new SQLiteParameter[3];
-			array[0] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222));
+			SQLiteParameter[] parameters = new SQLiteParameter[3];
+			parameters[0] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222));
 			// This uses the same parameter name as the email lookups, here bound to md5str.
-			array[1] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8));
-			array[2] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x242));
+			parameters[1] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8));
+			parameters[2] = new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x242));
 			// The char is bound as a one-character string. ExecuteWithCharParameter binds its flag
 			// the same way, under the same parameter name.
-			array[0].Value = gender.ToString();
-			array[1].Value = md5str;
-			array[2].Value = uname;
-			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			parameters[0].Value = gender.ToString();
+			parameters[1].Value = md5str;
+			parameters[2].Value = uname;
+			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -78,18 +78,18 @@ namespace SqliteDataAccess
 		{
 			string result = string.Empty;
 			string text = StringTable.MessageStrings.pEETUTFidb(0x2E6);
-			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			SQLiteDataReader reader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
 			// Every row is read, and the last row's trimmed value wins.
 			try
 			{
-				while (sQLiteDataReader.Read())
+				while (reader.Read())
 				{
-					result = sQLiteDataReader.GetString(0).Trim();
+					result = reader.GetString(0).Trim();
 				}
 			}
 			finally
 			{
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
 			// Runs after the reader is closed, and runs even when no row was read, in which case
 			// it receives the empty string.
@@ -100,12 +100,12 @@ namespace SqliteDataAccess
 		public static int ExecuteWithValueParameter(object value)
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x388);
-			SQLiteParameter[] array = new SQLiteParameter[]
+			SQLiteParameter[] parameters = new SQLiteParameter[]
 			{
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
 			};
-			array[0].Value = value;
-			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			parameters[0].Value = value;
+			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,19 +120,19 @@ namespace SqliteDataAccess
 		{
 			int result = 0;
 			string text = StringTable.MessageStrings.pEETUTFidb(0x48A);
-			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			SQLiteDataReader reader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
 			// If there are no rows, the result stays 0. With several rows, the last one's first
 			// column is returned.
 			try
 			{
-				while (sQLiteDataReader.Read())
+				while (reader.Read())
 				{
-					result = SqliteCommandRunner.GetIntValue(sQLiteDataReader, 0);
+					result = SqliteCommandRunner.GetIntValue(reader, 0);
 				}
 			}
 			finally
 			{
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
 			return result;
 		}
@@ -140,64 +140,64 @@ namespace SqliteDataAccess
 		public static string[] ReadStringPair(object username)
 		{
 			// Both slots start empty, so a missing row gives two empty strings, never nulls.
-			string[] array = new string[2];
-			array[0] = string.Empty;
-			array[1] = string.Empty;
+			string[] result = new string[2];
+			result[0] = string.Empty;
+			result[1] = string.Empty;
 			string text = StringTable.MessageStrings.pEETUTFidb(0x4FE);
-			SQLiteParameter[] array2 = new SQLiteParameter[]
+			SQLiteParameter[] parameters = new SQLiteParameter[]
 			{
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
 			};
-			array2[0].Value = username;
-			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, array2);
+			parameters[0].Value = username;
+			SQLiteDataReader reader = SQLiteHelper.ExecuteDataReader(text, parameters);
 			// With several rows, the last row fills both slots.
 			try
 			{
-				while (sQLiteDataReader.Read())
+				while (reader.Read())
 				{
-					array[0] = sQLiteDataReader.GetString(0).Trim();
-					array[1] = sQLiteDataReader.GetString(1).Trim();
+					result[0] = reader.GetString(0).Trim();
+					result[1] = reader.GetString(1).Trim();
 				}
 			}
 			finally
 			{
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
-			return array;
+			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int[] ReadIntPair()
 		{
 			// A new int array holds zeros, so no row yields {0, 0}.
-			int[] array = new int[2];
+			int[] result = new int[2];
 			string text = StringTable.MessageStrings.pEETUTFidb(0x5A2);
-			SQLiteDataReader sQLiteDataReader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
+			SQLiteDataReader reader = SQLiteHelper.ExecuteDataReader(text, new SQLiteParameter[0]);
 			try
 			{
-				while (sQLiteDataReader.Read())
+				while (reader.Read())
 				{
-					array[0] = GetIntValue(sQLiteDataReader, 0);
-					array[1] = GetIntValue(sQLiteDataReader, 1);
+					result[0] = GetIntValue(reader, 0);
+					result[1] = GetIntValue(reader, 1);
 				}
 			}
 			finally
 			{
-				sQLiteDataReader.Close();
+				reader.Close();
 			}
-			return array;
+			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int ExecuteWithIntParameters(int jfclid, int daohang)
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x60C);
-			SQLiteParameter[] array = new SQLiteParameter[]
+			SQLiteParameter[] parameters = new SQLiteParameter[]
 			{
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x6A8)),
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x6C6))
 			};
-			array[0].Value = jfclid;
-			array[1].Value = daohang;
-			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			parameters[0].Value = jfclid;
+			parameters[1].Value = daohang;
+			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -225,12 +225,12 @@ namespace SqliteDataAccess
 		public int ExecuteWithCharParameter(char jfflag)
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x86C);
-			SQLiteParameter[] array = new SQLiteParameter[]
+			SQLiteParameter[] parameters = new SQLiteParameter[]
 			{
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222))
 			};
-			array[0].Value = jfflag.ToString();
-			int result = SQLiteHelper.ExecuteNonQuery(text, array);
+			parameters[0].Value = jfflag.ToString();
+			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
 			return result;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
