@@ -63,15 +63,13 @@ namespace SqliteDataAccess
 			parameters[0].Value = gender.ToString();
 			parameters[1].Value = md5str;
 			parameters[2].Value = uname;
-			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
-			return result;
+			return SQLiteHelper.ExecuteNonQuery(text, parameters);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int ExecuteCommandCount()
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x264);
-			int num = SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
-			return num;
+			return SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static string GetFirstString()
@@ -105,15 +103,13 @@ namespace SqliteDataAccess
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0xB8))
 			};
 			parameters[0].Value = value;
-			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
-			return result;
+			return SQLiteHelper.ExecuteNonQuery(text, parameters);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int ExecuteStatement()
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x414);
-			int num = SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
-			return num;
+			return SQLiteHelper.ExecuteNonQuery(text, new SQLiteParameter[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int ReadFirstInt()
@@ -197,8 +193,7 @@ namespace SqliteDataAccess
 			};
 			parameters[0].Value = jfclid;
 			parameters[1].Value = daohang;
-			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
-			return result;
+			return SQLiteHelper.ExecuteNonQuery(text, parameters);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DataSet LoadDataSetByCode(char tp)
@@ -218,8 +213,7 @@ namespace SqliteDataAccess
 			{
 				text = StringTable.MessageStrings.pEETUTFidb(0x7CC);
 			}
-			DataSet result = SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
-			return result;
+			return SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int ExecuteWithCharParameter(char jfflag)
@@ -230,15 +224,13 @@ namespace SqliteDataAccess
 				new SQLiteParameter(StringTable.MessageStrings.pEETUTFidb(0x222))
 			};
 			parameters[0].Value = jfflag.ToString();
-			int result = SQLiteHelper.ExecuteNonQuery(text, parameters);
-			return result;
+			return SQLiteHelper.ExecuteNonQuery(text, parameters);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DataSet LoadDataSet()
 		{
 			string text = StringTable.MessageStrings.pEETUTFidb(0x8E2);
-			DataSet dataSet = SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
-			return dataSet;
+			return SQLiteHelper.ExecuteDataSet(text, new SQLiteParameter[0]);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SqliteCommandRunner()
