@@ -49,7 +49,7 @@ namespace DataUtilities
         public string NormalizeList(string text)
         {
             string result = string.Empty;
-            string trimmed = text.ToString().Trim();
+            string trimmed = text.Trim();
 
             if (trimmed.Length < 1)
             {
@@ -85,7 +85,7 @@ namespace DataUtilities
 
             for (int index = 0; index < items.Length; index++)
             {
-                string item = items[index].ToString().Trim();
+                string item = items[index].Trim();
 
                 if (!unique.Contains(item))
                 {
@@ -99,7 +99,7 @@ namespace DataUtilities
 
             for (int index = 0; index < uniqueItems.Length; index++)
             {
-                string item = uniqueItems[index].ToString().Trim();
+                string item = uniqueItems[index].Trim();
 
                 if (item.Length > 0)
                 {
