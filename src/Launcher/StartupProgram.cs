@@ -22,7 +22,7 @@ namespace Launcher
             bool createNew;
 
             // Only copies whose name joins the same IDs count as duplicates.
-            Mutex mutex = new Mutex(true, $"{ZENLARIX.Base.Conv.DefAppID}{"EmailWorker"}{App.AppID}", out createNew);
+            Mutex mutex = new Mutex(true, $"{ZENLARIX.Base.Conv.DefAppID}EmailWorker{App.AppID}", out createNew);
             if (!createNew)
             {
                 MessageBox.Show("已经有一模一样的程序在运行了！");
